@@ -349,6 +349,83 @@ namespace Capacity
 				txtPath.Text = folderBrowse.SelectedPath;
 		}
 
+		/// <summary>
+		/// Move or copy every file under the chosen folder into new folders by the chosen criterion,
+		/// keeping each file's path below the chosen folder.
+		/// </summary>
+		private void btnGo_Click(object sender, System.EventArgs e)
+		{
+			ArrayList alData = null;
+			FileData itemData = null;
+			string strTarget = null;
+			string strDestination = null;
+			double dCapacity = 0;
+			double dDiscSize = 0;
+			int nDisc = 0;
+
+			if (txtPath.Text == "")
+			{
+				MessageBox.Show("Please browse to a folder first.", "Capacity");
+				return;
+			}
+
+			// The disc size in MB, the same unit as FileData.FileSize.
+			if (radioCD.Checked == true)
+				dCapacity = 700;
+			else if (radioDVDSize.Checked == true)
+				dCapacity = 4700;
+			else if (radioFileSize.Checked == true && double.TryParse(txtCustomSize.Text, out dCapacity) == false)
+			{
+				MessageBox.Show("Please enter the custom size as a number of MB.", "Capacity");
+				return;
+			}
+
+			alData = new ArrayList();
+			treePaths.Nodes.Clear();
+			PopulateArray(alData, txtPath.Text, treePaths.Nodes.Add(txtPath.Text));
+			alData.Sort(new FileData());
+
+			for (int count = 0; count < alData.Count; count++)
+			{
+				itemData = (FileData)alData[count];
+				strTarget = null;
+				if (radioFileSize.Checked == true)
+				{
+					// Start a new disc when this file would pass the current one's capacity, so a
+					// file bigger than a disc gets one to itself.
+					if (nDisc == 0 || dDiscSize + itemData.FileSize > dCapacity)
+					{
+						nDisc++;
+						dDiscSize = 0;
+					}
+					dDiscSize += itemData.FileSize;
+					strTarget = txtPath.Text + "\\" + "Disc " + nDisc;
+					if (Directory.Exists(strTarget) == false)
+						Directory.CreateDirectory(strTarget);
+				}
+				else if (radioMonthCreated.Checked == true)
+					strTarget = DetermineMonthPath(((DateTime)itemData.CreatedDate).Month);
+				else if (radioMonthModified.Checked == true)
+					strTarget = DetermineMonthPath(((DateTime)itemData.ModifiedDate).Month);
+				else if (itemData.Extension != "")
+					strTarget = DetermineExtensionPath(itemData.Extension);
+
+				// A file with no extension stays where it is.
+				if (strTarget != null)
+				{
+					DetermineSubDirectory(strTarget, itemData.Path);
+					strDestination = strTarget + "\\" + itemData.Path.Substring(txtPath.Text.Length + 1);
+					if (radioMove.Checked == true)
+						File.Move(itemData.Path, strDestination);
+					else
+						File.Copy(itemData.Path, strDestination);
+				}
+			}
+
+			if (radioMove.Checked == true)
+				RemoveEmptyDirectories(txtPath.Text);
+		}
+
 
 		/// <summary>
 		/// Populate the ArrayList with all of the relavent file information.
@@ -523,16 +600,16 @@ namespace Capacity
 			string strBase = null;
 			string strLast = null;
 			// Assumes strFilePath starts with the base path; Substring(1) drops the separator left
-			// behind. Replace removes every occurrence of the base text, not just the leading one.
-			strTemp = strFilePath.Replace(txtPath.Text, "").Substring(1);
+			// behind.
+			strTemp = strFilePath.Substring(txtPath.Text.Length).Substring(1);
 			strBase = strTargetPath;
 			strLast = "";
 			// Each pass peels one folder name off the front; the final segment, the file name, has
 			// no separator after it and is never created as a folder.
-			while(strTemp.IndexOf('\\') != -1 )
+			while(strTemp.IndexOf(Path.DirectorySeparatorChar) != -1 )
 			{
-				strLast = strTemp.Substring(0, strTemp.IndexOf('\\'));
-				strTemp = strTemp.Substring(strTemp.IndexOf('\\') + 1);
+				strLast = strTemp.Substring(0, strTemp.IndexOf(Path.DirectorySeparatorChar));
+				strTemp = strTemp.Substring(strTemp.IndexOf(Path.DirectorySeparatorChar) + 1);
 				strBase += "\\" + strLast;
 				if (Directory.Exists(strBase) == false)
 					Directory.CreateDirectory(strBase);
