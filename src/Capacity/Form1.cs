@@ -15,6 +15,7 @@ namespace Capacity
 	public partial class Form1 : System.Windows.Forms.Form
 	{		
 		private System.Windows.Forms.Button btnGo;
+		private System.Windows.Forms.Button btnAnalyze;
 		private System.Windows.Forms.FolderBrowserDialog folderBrowse;
 		private System.Windows.Forms.Label lblPath;
 		private System.Windows.Forms.TextBox txtPath;
@@ -70,6 +71,7 @@ namespace Capacity
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 			this.btnGo = new System.Windows.Forms.Button();
+			this.btnAnalyze = new System.Windows.Forms.Button();
 			this.folderBrowse = new System.Windows.Forms.FolderBrowserDialog();
 			this.lblPath = new System.Windows.Forms.Label();
 			this.txtPath = new System.Windows.Forms.TextBox();
@@ -104,6 +106,16 @@ namespace Capacity
 			this.btnGo.Text = "&Go!";
 			this.btnGo.UseVisualStyleBackColor = true;
 			this.btnGo.Click += new System.EventHandler(this.btnGo_Click);
+			// 
+			// btnAnalyze
+			// 
+			this.btnAnalyze.Location = new System.Drawing.Point(318, 202);
+			this.btnAnalyze.Name = "btnAnalyze";
+			this.btnAnalyze.Size = new System.Drawing.Size(90, 23);
+			this.btnAnalyze.TabIndex = 9;
+			this.btnAnalyze.Text = "&Analyze Space";
+			this.btnAnalyze.UseVisualStyleBackColor = true;
+			this.btnAnalyze.Click += new System.EventHandler(this.btnAnalyze_Click);
 			// 
 			// lblPath
 			// 
@@ -320,6 +332,7 @@ namespace Capacity
 			this.Controls.Add(this.txtPath);
 			this.Controls.Add(this.lblPath);
 			this.Controls.Add(this.btnGo);
+			this.Controls.Add(this.btnAnalyze);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
@@ -424,6 +437,16 @@ namespace Capacity
 
 			if (radioMove.Checked == true)
 				RemoveEmptyDirectories(txtPath.Text);
+		}
+
+		/// <summary>
+		/// Show each folder under the chosen folder with its byte total, largest first.
+		/// </summary>
+		private void btnAnalyze_Click(object sender, System.EventArgs e)
+		{
+			AnalyzeSpace frmAnalyze = new AnalyzeSpace();
+			frmAnalyze.SetStartPath(txtPath.Text);
+			frmAnalyze.ShowDialog(this);
 		}
 
 
