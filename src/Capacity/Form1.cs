@@ -417,9 +417,9 @@ namespace Capacity
 						Directory.CreateDirectory(strTarget);
 				}
 				else if (radioMonthCreated.Checked == true)
-					strTarget = DetermineMonthPath(((DateTime)itemData.CreatedDate).Month);
+					strTarget = DetermineMonthPath(itemData.CreatedDate.Month);
 				else if (radioMonthModified.Checked == true)
-					strTarget = DetermineMonthPath(((DateTime)itemData.ModifiedDate).Month);
+					strTarget = DetermineMonthPath(itemData.ModifiedDate.Month);
 				else if (itemData.Extension != "")
 					strTarget = DetermineExtensionPath(itemData.Extension);
 

@@ -7,8 +7,8 @@ namespace FileDataSpace
 	public class FileData : System.Collections.IComparer
 	{
 		public string Path;
-		public ValueType CreatedDate;
-		public ValueType ModifiedDate;
+		public DateTime CreatedDate;
+		public DateTime ModifiedDate;
 		public double FileSize;
 		public string Extension;
 
