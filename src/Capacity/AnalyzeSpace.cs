@@ -88,8 +88,7 @@ namespace Capacity
 		private void AnalyzeSpace_Load(object sender, System.EventArgs e)
 		{
 			PopulateDirectory(m_strStartPath);
-			System.Collections.IComparer myComparer = new sortClass();
-			m_alPaths.Sort(myComparer);
+			m_alPaths.Sort(new sortClass());
 
 			for (int count = 0; count < m_alPaths.Count; count++)
 			{
@@ -110,7 +109,6 @@ namespace Capacity
 			// We will return the size of the directory
 			long dl_Size = 0;
 			Paths pathTemp = null;
-			ArrayList alFiles = null;
 			string[] strFiles = null;
 			FileInfo fi = null;
 
@@ -123,15 +121,10 @@ namespace Capacity
 					dl_Size += PopulateDirectory(Directory.GetDirectories(strPath)[count]);
 
 				// Grab the sizes of all the file in this directory.
-				alFiles = new ArrayList();
 				strFiles = Directory.GetFiles(strPath);
 				for (int count = 0; count < strFiles.Length; count++)
 				{
-					alFiles.Add(strFiles[count]);
-				}
-				for (int count = 0; count < alFiles.Count; count++)
-				{
-					fi = new FileInfo((string)alFiles[count]);
+					fi = new FileInfo(strFiles[count]);
 					dl_Size += fi.Length;
 				}
 

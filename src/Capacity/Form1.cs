@@ -599,7 +599,7 @@ namespace Capacity
 			for (int count= 0; count < Directory.GetDirectories(strPath).Length; count++)
 			{
 				// Recursive to kill all child empty folders.
-				if (RemoveEmptyDirectories((Directory.GetDirectories(strPath)[count]).ToString()))
+				if (RemoveEmptyDirectories(Directory.GetDirectories(strPath)[count]))
 					count--;
 			}
 
